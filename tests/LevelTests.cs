@@ -18,7 +18,6 @@ public class LevelTests
 	// Lays out the level as a scene would: the bike at z, and repeatTrack with its fields set.
 	repeatTrack Level(float z)
 	{
-		bike.transform.position = new Vector3(0, 0, z);
 		var run = new GameObject("Manager").AddComponent<repeatTrack>();
 		run.Bike = bike;
 		run.Track = new GameObject("Track");
@@ -26,7 +25,7 @@ public class LevelTests
 		run.camBike = new GameObject("camBike");
 		run.child = new GameObject("child");
 		for (int i = 1; i <= 12; i++) typeof(repeatTrack).GetField("vic" + i).SetValue(run, new GameObject("vic" + i));
-		Engine.Frame(0.02f);
+		Ride(0, 0, z);
 		return run;
 	}
 

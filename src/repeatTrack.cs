@@ -130,18 +130,18 @@ public class repeatTrack : MonoBehaviour
 		
 		// Each vehicle spawns 250 ahead at y=100 in its own x lane and is destroyed after 25
 		// seconds.
-		if(random ==1) Destroy(Instantiate(vic1, new Vector3(-21.54f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		else if(random ==2) Destroy(Instantiate(vic2, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		else if(random ==3) Destroy(Instantiate(vic3, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==4) Destroy(Instantiate(vic4, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==5) Destroy(Instantiate(vic5, new Vector3(-34.2f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==6) Destroy(Instantiate(vic6, new Vector3(-34.6f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==7) Destroy(Instantiate(vic7, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==8) Destroy(Instantiate(vic8, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==9) Destroy(Instantiate(vic9, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==10) Destroy(Instantiate(vic10, new Vector3(-22.1f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==11) Destroy(Instantiate(vic11, new Vector3(-30.70282f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);
-		 else if(random ==12) Destroy(Instantiate(vic12, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.Euler(0, 0, 0)), 25);		
+		if(random ==1) Destroy(Instantiate(vic1, new Vector3(-21.54f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		else if(random ==2) Destroy(Instantiate(vic2, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		else if(random ==3) Destroy(Instantiate(vic3, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==4) Destroy(Instantiate(vic4, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==5) Destroy(Instantiate(vic5, new Vector3(-34.2f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==6) Destroy(Instantiate(vic6, new Vector3(-34.6f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==7) Destroy(Instantiate(vic7, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==8) Destroy(Instantiate(vic8, new Vector3(-28.08f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==9) Destroy(Instantiate(vic9, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==10) Destroy(Instantiate(vic10, new Vector3(-22.1f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==11) Destroy(Instantiate(vic11, new Vector3(-30.70282f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);
+		 else if(random ==12) Destroy(Instantiate(vic12, new Vector3(-25.4467f,100, Bike.transform.position.z + 250), Quaternion.identity), 25);		
 		
 		}
 		

@@ -86,7 +86,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.Euler(0, 0, 0);
+		public Quaternion rotation = Quaternion.identity;
 	}
 
 	public struct Vector3
@@ -105,19 +105,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 
-		// Degrees, turned about z, then x, then y, as the engine does.
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			float cx = MathF.Cos(x * MathF.PI / 360), sx = MathF.Sin(x * MathF.PI / 360);
-			float cy = MathF.Cos(y * MathF.PI / 360), sy = MathF.Sin(y * MathF.PI / 360);
-			float cz = MathF.Cos(z * MathF.PI / 360), sz = MathF.Sin(z * MathF.PI / 360);
-			return new Quaternion {
-				x = cy * sx * cz + sy * cx * sz,
-				y = sy * cx * cz - cy * sx * sz,
-				z = cy * cx * sz - sy * sx * cz,
-				w = cy * cx * cz + sy * sx * sz
-			};
-		}
+		public static readonly Quaternion identity = new Quaternion { w = 1 };
 	}
 
 	public class Collision

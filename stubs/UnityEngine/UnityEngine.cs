@@ -1,6 +1,5 @@
 // A plain stand-in for the Unity engine, which is not rebuilt here: only the members that src/ and
 // the start call. The scene is a flat list of GameObjects, and Engine.Frame is the engine's frame.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
